@@ -11,15 +11,13 @@ using System.Net;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using TimeKeeperSystem.Common;
-using TimeKeeperSystem.DataAccess.Repository;
-using TimeKeeperSystem.DataAccess.Repository.Interface;
 using TimeKeeperSystem.DataModels.Master;
 using TimeKeeperSystem.DataModels.Transaction;
 using TimeKeeperSystem.DataModels.Utility;
 using TimeKeeperSystem.Extentions;
 using TimeKeeperSystem.Helpers;
 using TimeKeeperSystem.Master;
+using TimeKeeperSystem.Transaction;
 
 namespace TimeKeeperSystem
 {
@@ -820,6 +818,175 @@ namespace TimeKeeperSystem
                 this.CreateEmployeePdf(dialog.FileName, CollectionOfEmployeeModel, "Employee List");
                 MessageBox.Show("Pdf file has been saved successfully!", "Save success", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
+        }
+
+        /// <summary>
+        /// DGV Button Click for Edit & Delete
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void dgvEmployee_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Cell 2 holds the employee id, as in the terminal grid.
+            var rowId = dgvEmployee?.CurrentRow.Cells[2].Value;
+
+            if (dgvEmployee.Columns[e.ColumnIndex].Name == "colEditEmployee")
+            {
+                EmployeeDetailForm detailForm = new EmployeeDetailForm(Convert.ToInt32(rowId));
+                detailForm.ShowDialog();
+                if (detailForm.DialogResult == DialogResult.OK)
+                {
+                    this.LoadEmployees();
+                }
+            }
+            if (dgvEmployee.Columns[e.ColumnIndex].Name == "colDeleteEmployee")
+            {
+                var dialogResult = MessageBox.Show("Are you sure to delete record?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (dialogResult == DialogResult.Yes)
+                {
+                    var rowInDb = employeeRepository.GetEmployeeById(Convert.ToInt32(rowId));
+                    employeeRepository.DeleteEmployee(rowInDb);
+                    this.LoadEmployees();
+                }
+            }
+        }
+
+
+
+        /// <summary>
+        /// 
+        /// Tab Actions related to Attendance and Absence goes here
+        /// 
+        /// </summary>
+
+
+
+
+        /// <summary>
+        /// Add New Attendance clock time button Click
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnAddNewClock_Click(object sender, EventArgs e)
+        {
+            RawClockingDetailForm detailForm = new RawClockingDetailForm();
+            detailForm.ShowDialog();
+            if (detailForm.DialogResult == DialogResult.OK)
+            {
+                this.LoadRawClockings();
+            }
+        }
+
+        private void btnRefreshClock_Click(object sender, EventArgs e)
+        {
+            this.LoadRawClockings();
+        }
+
+        private void btnExportCsvClock_Click(object sender, EventArgs e)
+        {
+            SaveCsvFile(pFilePath => CreateRawClockingCsv(pFilePath, CollectionOfRawClockingModel));
+        }
+
+        private void btnExportPdfClock_Click(object sender, EventArgs e)
+        {
+            SavePdfFile(CollectionOfRawClockingModel.Count, pFilePath => CreateRawClockingPdf(pFilePath, CollectionOfRawClockingModel, "Attendance List"));
+        }
+
+        /// <summary>
+        /// In Out Report button Click
+        /// The clockings of the chosen date range, with the range as the file header
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnInOutReport_Click(object sender, EventArgs e)
+        {
+            var collection = rawClockingRepository.GetRawClockingByFromDateAndToDate(dtpReportFromDate.Value, dtpReportToDate.Value);
+            string fileHeader = dtpReportFromDate.Value.ToString("dd/MM/yyyy") + " - " + dtpReportToDate.Value.ToString("dd/MM/yyyy");
+            SavePdfFile(collection.Count, pFilePath => CreateInOutReportPdf(pFilePath, collection, fileHeader));
+        }
+
+        /// <summary>
+        /// Add New Absence button Click
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnAddNewAbsence_Click(object sender, EventArgs e)
+        {
+            AbsenceDetailForm detailForm = new AbsenceDetailForm();
+            detailForm.ShowDialog();
+            if (detailForm.DialogResult == DialogResult.OK)
+            {
+                this.LoadAbsences();
+            }
+        }
+
+        private void btnRefreshAbsence_Click(object sender, EventArgs e)
+        {
+            this.LoadAbsences();
+        }
+
+        private void btnExportCsvAbsence_Click(object sender, EventArgs e)
+        {
+            SaveCsvFile(pFilePath => CreateAbsenceCsv(pFilePath, CollectionOfAbsenceModel));
+        }
+
+        /// <summary>
+        /// Export PDF button Click
+        /// The grid's absences, newest first, grouped by employee
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnExportPdfAbsence_Click(object sender, EventArgs e)
+        {
+            var groups = CollectionOfAbsenceModel.OrderByDescending(i => i.FromDate).GroupBy(i => Convert.ToInt32(i.EmployeeId)).ToList();
+            SavePdfFile(groups.Count, pFilePath => CreateAbsencePdf(pFilePath, groups, "Absence List"));
+        }
+
+        private void SaveCsvFile(Func<string, bool> pCreateCsv)
+        {
+            SaveFileDialog dialog = new System.Windows.Forms.SaveFileDialog();
+            dialog.DefaultExt = ".csv";
+            dialog.Filter = "CSV Files (*.csv)|*.csv";
+            if (dialog.ShowDialog() == DialogResult.OK && pCreateCsv(dialog.FileName))
+            {
+                MessageBox.Show("File has been saved Successfully!", "Successfully", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+        }
+
+        private void SavePdfFile(int pRecordCount, Action<string> pCreatePdf)
+        {
+            if (pRecordCount == 0)
+            {
+                MessageBox.Show("No Data Found!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+
+            SaveFileDialog dialog = new System.Windows.Forms.SaveFileDialog();
+            dialog.DefaultExt = ".pdf";
+            dialog.Filter = "PDF Files (*.pdf)|*.pdf";
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                pCreatePdf(dialog.FileName);
+                MessageBox.Show("Pdf file has been saved successfully!", "Save success", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+        }
+
+        /// <summary>
+        /// Save Configuration button Click
+        /// The Settings tab is written back to the settings row
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnSaveConfiguration_Click(object sender, EventArgs e)
+        {
+            customSettingModel.CanCollectOnStart = chkCollectAtSoftwareStarts.Checked ? 1 : 0;
+            customSettingModel.CanCollectRegualr = chkCollectInEvery.Checked ? 1 : 0;
+            customSettingModel.CanSendDataToPrimeTime = chkSendDataPrimeTime.Checked ? 1 : 0;
+            customSettingModel.TimeOutForRegularPolling = Convert.ToInt32(nudMinutes.Value);
+            customSettingModel.PrimetimeUserName = txtUserName.Text.SafeTrim();
+            customSettingModel.PrimetimePassword = txtPassword.Text;
+            customSettingRepository.UpdateCustomSetting(customSettingModel);
+            MessageBox.Show("Configuration has been saved Successfully!", "Successfully", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
     }
 }

@@ -135,6 +135,10 @@ namespace TimeKeeperSystem
                 // uses.
                 GetDataFromClock(1);
             }
+            // The other grids are loaded after the collection on start, so they show what it read.
+            LoadEmployees();
+            LoadRawClockings();
+            LoadAbsences();
             if (customSettingModel != null && customSettingModel.CanCollectRegualr == 1)
             {
                 TimerCallback callback = new TimerCallback(GetDataFromClock);
