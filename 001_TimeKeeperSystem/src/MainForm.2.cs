@@ -83,7 +83,7 @@ namespace TimeKeeperSystem
             // The whole PDF is built in memory before the file is opened, so a failed conversion
             // does not touch the target file.
             byte[] pdfBuffer = htmlToPdfConverter.ConvertHtmlToMemory(bodyHtml, String.Empty);
-            using (Stream fileStream = File.OpenWrite(pFilePath))
+            using (Stream fileStream = File.Create(pFilePath))
             {
                 fileStream.Write(pdfBuffer, 0, pdfBuffer.Length);
             }
@@ -193,7 +193,7 @@ namespace TimeKeeperSystem
             htmlToPdfConverter.Document.Footer.Layout(htmlFooter);
 
             byte[] pdfBuffer = htmlToPdfConverter.ConvertHtmlToMemory(bodyHtml, String.Empty);
-            using (Stream fileStream = File.OpenWrite(pFilePath))
+            using (Stream fileStream = File.Create(pFilePath))
             {
                 fileStream.Write(pdfBuffer, 0, pdfBuffer.Length);
             }
@@ -468,7 +468,7 @@ namespace TimeKeeperSystem
             htmlToPdfConverter.Document.Footer.Layout(htmlFooter);
 
             byte[] pdfBuffer = htmlToPdfConverter.ConvertHtmlToMemory(bodyHtml, String.Empty);
-            using (Stream fileStream = File.OpenWrite(pFilePath))
+            using (Stream fileStream = File.Create(pFilePath))
             {
                 fileStream.Write(pdfBuffer, 0, pdfBuffer.Length);
             }
