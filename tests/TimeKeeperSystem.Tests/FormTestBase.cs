@@ -29,6 +29,9 @@ namespace TimeKeeperSystem.Tests
         protected FormTestBase()
         {
             Directory.CreateDirectory(Folder);
+            // Mono's save dialog opens the folder it saved in last, an earlier test's folder that
+            // is gone, and then falls back to the desktop folder, which must exist.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             Environment.CurrentDirectory = Folder;
             // Every message box is answered with MessageAnswer, and its caption and text are kept.
             messageTimer.Tick += (s, e) =>
@@ -37,6 +40,7 @@ namespace TimeKeeperSystem.Tests
                 {
                     Messages.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                     box.DialogResult = MessageAnswer;
+                    box.Close();
                 }
             };
             messageTimer.Start();
@@ -136,7 +140,7 @@ namespace TimeKeeperSystem.Tests
                 }
                 var controls = Descendants(dialog).ToList();
                 controls.OfType<ComboBox>().First(c => c.GetType().Name == "ComboBox" && c.DropDownStyle == ComboBoxStyle.DropDown).Text = pFileName;
-                controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                dialog.BeginInvoke(new Action(() => controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick()));
                 return true;
             });
         }
