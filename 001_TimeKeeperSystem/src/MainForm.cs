@@ -80,10 +80,10 @@ namespace TimeKeeperSystem
                 // This seeding only happens when the employee table is empty. It overwrites the
                 // target file, and it runs after CreateDb and before UpdateDB, so a copied file
                 // still goes through UpdateDB below.
-                string sourceFilePath = Directory.GetParent(Directory.GetParent(Assembly.GetExecutingAssembly().FullName).FullName).FullName + "/TimeKeeperSystemDatabase.sqlite";
+                string sourceFilePath = Directory.GetParent(Directory.GetParent(Assembly.GetExecutingAssembly().Location).FullName).FullName + "/TimeKeeperSystemDatabase.sqlite";
                 if (File.Exists(sourceFilePath))
                 {
-                    string destinationFilePath = Directory.GetParent(Assembly.GetExecutingAssembly().FullName).FullName + "/TimeKeeperSystemDatabase.sqlite";
+                    string destinationFilePath = Directory.GetParent(Assembly.GetExecutingAssembly().Location).FullName + "/TimeKeeperSystemDatabase.sqlite";
                     File.Copy(sourceFilePath, destinationFilePath, true);
                 }
             }

@@ -73,7 +73,8 @@ namespace TimeKeeperSystem
                 String ipAdd = ip.Substring(0, ip.LastIndexOf(".")) + ".";
 
 
-                // Builds one Ping per address and replaces the list for each subnet.
+                // Builds one Ping per address and replaces the list for each subnet, after
+                // disposing the previous subnet's set.
                 CreatePingers(255);
 
                 // TTL 5 limits how many hops a request may cross, and fragmentation is not
@@ -134,6 +135,7 @@ namespace TimeKeeperSystem
 
         private static void CreatePingers(int cnt)
         {
+            DestroyPingers();
             pingers = new List<Ping>();
 
             for (int i = 1; i <= cnt; i++)

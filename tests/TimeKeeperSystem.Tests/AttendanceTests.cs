@@ -109,6 +109,15 @@ namespace TimeKeeperSystem.Tests
             Get<DateTimePicker>(form, "dtpReportToDate").Value = new DateTime(2026, 12, 31);
             Click(form, "btnInOutReport_Click");
             Assert.Equal(new[] { "Message: No Data Found!", "Save success: Pdf file has been saved successfully!" }.Reverse(), Messages);
+
+            // A shorter report saved over the earlier one replaces it whole.
+            Get<DateTimePicker>(form, "dtpReportFromDate").Value = new DateTime(2026, 12, 11);
+            Get<DateTimePicker>(form, "dtpReportToDate").Value = new DateTime(2026, 12, 11);
+            MessageAnswer = DialogResult.Yes;
+            SaveAs(PathOf("inout.pdf"));
+            Click(form, "btnInOutReport_Click");
+            string pdf = File.ReadAllText(PathOf("inout.pdf"));
+            Assert.Equal(pdf.IndexOf("%%EOF"), pdf.Length - "%%EOF\n".Length);
         }
     }
 
@@ -186,6 +195,21 @@ namespace TimeKeeperSystem.Tests
                 "Alice Smith 01/12/2026 01/12/2026 09:00:00 17:00 Sick leave",
                 "Bob Jones 05/12/2026 05/12/2026 09:00:00 17:00 Holiday"
             }, rows);
+
+            // A shorter list saved over the earlier PDF replaces it whole.
+            new AbsenceRepository().DeleteAbsence(new AbsenceModel { Id = 1 });
+            new AbsenceRepository().DeleteAbsence(new AbsenceModel { Id = 2 });
+            Click(form, "btnRefreshAbsence_Click");
+            MessageAnswer = DialogResult.Yes;
+            SaveAs(PathOf("absences.pdf"));
+            Click(form, "btnExportPdfAbsence_Click");
+            string pdf = File.ReadAllText(PathOf("absences.pdf"));
+            Assert.Equal(pdf.IndexOf("%%EOF"), pdf.Length - "%%EOF\n".Length);
+            Assert.DoesNotContain("Sick leave", PdfText(PathOf("absences.pdf")));
+
+            // An absence that starts before a date range and ends after it lies in that range.
+            new AbsenceRepository().InsertAbsence(new AbsenceModel { EmployeeId = 2, FromDate = new DateTime(2026, 12, 20), ToDate = new DateTime(2026, 12, 31), AbsenceName = "Leave" });
+            Assert.Equal(new[] { "Leave" }, new AbsenceRepository().GetFilteredAbsence(new DateTime(2026, 12, 24), new DateTime(2026, 12, 26)).Select(a => a.AbsenceName));
         }
     }
 }

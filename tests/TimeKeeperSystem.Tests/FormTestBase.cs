@@ -12,11 +12,12 @@ using TimeKeeperSystem.DataModels.Master;
 namespace TimeKeeperSystem.Tests
 {
     /// <summary>
-    /// Each test runs in a fresh folder, where the program makes its database, and drives the
-    /// program's own handlers; dialogs are answered the way a user would answer them.
+    /// Each test starts without a database in the program folder, works in a fresh folder and
+    /// drives the program's own handlers; dialogs are answered the way a user would answer them.
     /// </summary>
     public abstract class FormTestBase : IDisposable
     {
+        protected static readonly string DbFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TimeKeeperSystemDatabase.sqlite");
         protected readonly string Folder = Path.Combine(Path.GetTempPath(), "TimeKeeperSystemTests", Guid.NewGuid().ToString("N"));
         private readonly string previousFolder = Environment.CurrentDirectory;
         private readonly List<Form> forms = new List<Form>();
@@ -28,6 +29,7 @@ namespace TimeKeeperSystem.Tests
 
         protected FormTestBase()
         {
+            File.Delete(DbFile);
             Directory.CreateDirectory(Folder);
             // Mono's save dialog opens the folder it saved in last, an earlier test's folder that
             // is gone, and then falls back to the desktop folder, which must exist.

@@ -14,8 +14,10 @@ namespace TimeKeeperSystem.Tests
         {
             var form = Show(new MainForm());
 
-            Assert.True(File.Exists(PathOf("TimeKeeperSystemDatabase.sqlite")));
-            using (var connection = new SQLiteConnection("Data Source=" + PathOf("TimeKeeperSystemDatabase.sqlite")))
+            // The database lies in the program folder, not in the working folder.
+            Assert.True(File.Exists(DbFile));
+            Assert.False(File.Exists(PathOf("TimeKeeperSystemDatabase.sqlite")));
+            using (var connection = new SQLiteConnection("Data Source=" + DbFile))
             {
                 connection.Open();
                 var tables = new SQLiteCommand("SELECT group_concat(name) FROM (SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%' ORDER BY name)", connection).ExecuteScalar();

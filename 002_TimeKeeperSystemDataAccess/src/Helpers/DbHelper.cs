@@ -298,10 +298,10 @@ ADD COLUMN ActualClockStatus NVARCHAR(6);
         #endregion
 
         /// <summary>
-        /// Built from the calling assembly's display name rather than a file location, so the
-        /// resulting folder depends on how that name is read as a path.
+        /// Built from the calling assembly's file location, so the database lies in the program
+        /// folder whatever the working directory is.
         /// </summary>
-        private string DbFilePath = Directory.GetParent(Assembly.GetCallingAssembly().FullName).FullName + "\\TimeKeeperSystemDatabase.sqlite";
+        private string DbFilePath = Directory.GetParent(Assembly.GetCallingAssembly().Location).FullName + "\\TimeKeeperSystemDatabase.sqlite";
 
     }
 }

@@ -103,9 +103,9 @@ namespace TimeKeeperSystem.DataAccess.Transaction
                 using (SQLiteConnection con = new SQLiteConnection(dbHelper.DbConnection))
                 {
                     // A record matches when either its start or its end date falls in the range,
-                    // with both bounds inclusive; an absence that starts before the range and ends
-                    // after it matches neither test and is not returned.
-                    string sql = $@"SELECT A.Id, EmployeeId, Name, FromDate, ToDate, FromTime, ToTime, AbsenceName FROM Absence A JOIN Employee E ON E.Id = A.EmployeeId where (FromDate between @StartDate and @EndDate) or  (ToDate between @StartDate and @EndDate) ";
+                    // with both bounds inclusive, or when it starts before the range and ends after
+                    // it.
+                    string sql = $@"SELECT A.Id, EmployeeId, Name, FromDate, ToDate, FromTime, ToTime, AbsenceName FROM Absence A JOIN Employee E ON E.Id = A.EmployeeId where (FromDate between @StartDate and @EndDate) or  (ToDate between @StartDate and @EndDate) or (FromDate < @StartDate and ToDate > @EndDate) ";
                     using (SQLiteCommand cmd = new SQLiteCommand(sql, con))
                     {
                         // The bounds are sent as "yyyy-MM-dd" text so they compare with the stored

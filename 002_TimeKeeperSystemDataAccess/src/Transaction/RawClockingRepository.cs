@@ -387,7 +387,7 @@ namespace TimeKeeperSystem.DataAccess.Transaction
         /// <summary>
         /// Returns the punch with the given Id, or null if no row matches. The query uses "IS"
         /// rather than "=", so a null Id matches rows whose Id is NULL instead of matching nothing.
-        /// If an error occurs, the empty model created at the start is returned, not null.
+        /// If an error occurs, null is returned as well.
         /// </summary>
         public RawClockingModel GetRawClockingById(int? pRawClockingId)
         {
@@ -435,6 +435,7 @@ namespace TimeKeeperSystem.DataAccess.Transaction
             }
             catch (Exception ex)
             {
+                model = null;
                 errorLogHelper.LogErrorAsync(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
             return model;
