@@ -111,23 +111,23 @@ namespace TimeKeeperSystem
             var rowCount = 0;
             string employeeName = "";
 
-            string pCellColor = "#D3D3D3";
+            string cellColor = "#D3D3D3";
             foreach (var model in pCollectionOfAbsenceModel)
             {
                 // Colour alternates per group, starting white, so every absence row of one group
                 // shares a colour.
                 if (rowCount % 2 == 0)
                 {
-                    pCellColor = cell2BgColor;
+                    cellColor = cell2BgColor;
                 }
                 else
                 {
-                    pCellColor = cell1BgColor;
+                    cellColor = cell1BgColor;
                 }
                 foreach (var absentModel in model.ToList())
                 {
                     string rowTableHtml = string.Empty;
-                    rowTableHtml = rowTableHtml + "<tr style='background-color:" + pCellColor + "'>";
+                    rowTableHtml = rowTableHtml + "<tr style='background-color:" + cellColor + "'>";
                     rowTableHtml = rowTableHtml + "<th>" + absentModel.Name + "</th>";
                     rowTableHtml = rowTableHtml + "<th>" + absentModel.FromDateString + "</th>";
                     rowTableHtml = rowTableHtml + "<th>" + absentModel.ToDateString + "</th>";
@@ -225,11 +225,11 @@ namespace TimeKeeperSystem
                 string clockId = collection.Key;
                 var collectionByEmployee = collection.ToList();
                 var groupOfClockings = collectionByEmployee.GroupBy(i => i.ClockDate).ToList();
-                foreach (var collectiPerday in groupOfClockings)
+                foreach (var collectionPerDay in groupOfClockings)
                 {
                     // ClockDate is parsed with the current culture and then written back out as
                     // dd/MM/yyyy.
-                    var clockDate = Convert.ToDateTime(collectiPerday.Key).ToString("dd/MM/yyyy");
+                    var clockDate = Convert.ToDateTime(collectionPerDay.Key).ToString("dd/MM/yyyy");
 
                     objReportModel = new ClockReport();
                     objReportModel.ClockDate = clockDate;
@@ -241,7 +241,7 @@ namespace TimeKeeperSystem
                     // pairing: the 1st, 3rd and 5th entries become In1..In3 and the 2nd, 4th and
                     // 6th become Out1..Out3. A seventh or later clocking finds no free slot and is
                     // dropped.
-                    var collectionClockingsPerDay = collectiPerday.ToList().OrderBy(i => i.Id).ToList();
+                    var collectionClockingsPerDay = collectionPerDay.ToList().OrderBy(i => i.Id).ToList();
                     var Counter = 1;
                     foreach (var model in collectionClockingsPerDay)
                     {
@@ -291,7 +291,7 @@ namespace TimeKeeperSystem
             {
                 TimeSpan In1Out1Span = new TimeSpan();
                 TimeSpan In2Out2Span = new TimeSpan();
-                TimeSpan In3Out2Span = new TimeSpan();
+                TimeSpan In3Out3Span = new TimeSpan();
                 // Only a complete in/out pair adds to the day. An In with no matching Out adds
                 // nothing, and an Out earlier than its In makes the span negative.
                 if (model.In1 > DateTime.MinValue && model.Out1 > DateTime.MinValue)
@@ -304,9 +304,9 @@ namespace TimeKeeperSystem
                 }
                 if (model.In3 > DateTime.MinValue && model.Out3 > DateTime.MinValue)
                 {
-                    In3Out2Span = model.Out3 - model.In3;
+                    In3Out3Span = model.Out3 - model.In3;
                 }
-                var spanOfTotalDay = In1Out1Span + In2Out2Span + In3Out2Span;
+                var spanOfTotalDay = In1Out1Span + In2Out2Span + In3Out3Span;
                 model.TotalDay = GetSpanFormat(spanOfTotalDay);
                 model.TotalDayDecimal = TimeSpanToDecMinString(spanOfTotalDay);
 
@@ -336,7 +336,7 @@ namespace TimeKeeperSystem
 
             var rowCount = 1;
             string employeeName = "";
-            string pCellColor = "#D3D3D3";
+            string cellColor = "#D3D3D3";
 
             foreach (var model in collectionReport)
             {
@@ -352,15 +352,15 @@ namespace TimeKeeperSystem
 
                     if (rowCount % 2 == 0)
                     {
-                        pCellColor = cell2BgColor;
+                        cellColor = cell2BgColor;
                     }
                     else
                     {
-                        pCellColor = cell1BgColor;
+                        cellColor = cell1BgColor;
                     }
                 }
 
-                rowTableHtml = rowTableHtml + "<tr style='background-color:" + pCellColor + "'>";
+                rowTableHtml = rowTableHtml + "<tr style='background-color:" + cellColor + "'>";
                 rowTableHtml = rowTableHtml + "<td>" + model.EmployeeName + "</td>";
                 rowTableHtml = rowTableHtml + "<td>" + model.ClockDate + "</td>";
                 rowTableHtml = rowTableHtml + "<td>" + model.In1.ToString("HH:mm") + "</td>";
@@ -481,11 +481,11 @@ namespace TimeKeeperSystem
         /// </summary>
         private void CalculateTotalPagesForEmployee()
         {
-            var totalEployeeCount = employeeRepository.GetAllEmployeeCount();
+            var totalEmployeeCount = employeeRepository.GetAllEmployeeCount();
             // This is ceiling division: 45 records at 20 per page is 2 full pages plus 5 left
             // over, so 3 pages. A count of zero gives 0 pages, and the page size must not be zero.
-            TotalPageEmployee = totalEployeeCount / PageSizeEmployee;
-            if (totalEployeeCount % PageSizeEmployee > 0)
+            TotalPageEmployee = totalEmployeeCount / PageSizeEmployee;
+            if (totalEmployeeCount % PageSizeEmployee > 0)
             {
                 TotalPageEmployee++;
             }

@@ -518,8 +518,8 @@ namespace TimeKeeperSystem
         public string CreateBodyforTerminalPdf(ObservableCollection<TerminalModel> pCollectionOfTerminalModel, string pFileHeader)
         {
             String HTMLCode = string.Empty;
-            string tripTemplateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Terminal List Template.html";
-            using (StreamReader myReader = new StreamReader(tripTemplateHtmlFilePath))
+            string templateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Terminal List Template.html";
+            using (StreamReader myReader = new StreamReader(templateHtmlFilePath))
             {
                 HTMLCode = myReader.ReadToEnd();
             }
@@ -562,8 +562,8 @@ namespace TimeKeeperSystem
             //sort out the header
 
             string HTMLHeaderCode;
-            string tripTemplateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Page-Header.html";
-            using (StreamReader myReader = new StreamReader(tripTemplateHtmlFilePath))
+            string templateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Page-Header.html";
+            using (StreamReader myReader = new StreamReader(templateHtmlFilePath))
             { HTMLHeaderCode = myReader.ReadToEnd(); }
 
             // The logo is given as a full file path because the header is laid out with an empty
@@ -625,8 +625,8 @@ namespace TimeKeeperSystem
         public string CreateBodyforEmployeePdf(ObservableCollection<EmployeeModel> pCollectionOfEmployeeModel, string pFileHeader)
         {
             String HTMLCode = string.Empty;
-            string tripTemplateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Employee List Template.html";
-            using (StreamReader myReader = new StreamReader(tripTemplateHtmlFilePath))
+            string templateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Employee List Template.html";
+            using (StreamReader myReader = new StreamReader(templateHtmlFilePath))
             {
                 HTMLCode = myReader.ReadToEnd();
             }
@@ -665,8 +665,8 @@ namespace TimeKeeperSystem
             //sort out the header
 
             string HTMLHeaderCode;
-            string tripTemplateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Page-Header.html";
-            using (StreamReader myReader = new StreamReader(tripTemplateHtmlFilePath))
+            string templateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Page-Header.html";
+            using (StreamReader myReader = new StreamReader(templateHtmlFilePath))
             { HTMLHeaderCode = myReader.ReadToEnd(); }
 
             HTMLHeaderCode = HTMLHeaderCode.Replace("XXXSRCLOGOXXX", ApplicationConstants.RootPath + "\\documents\\biglogowhite.png");
@@ -719,8 +719,8 @@ namespace TimeKeeperSystem
         public string CreateBodyforRawClockingPdf(ObservableCollection<RawClockingModel> pCollectionOfRawClockingModel, string pFileHeader)
         {
             String HTMLCode = string.Empty;
-            string tripTemplateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Clock List Template.html";
-            using (StreamReader myReader = new StreamReader(tripTemplateHtmlFilePath))
+            string templateHtmlFilePath = ApplicationConstants.RootPath + "\\documents\\Clock List Template.html";
+            using (StreamReader myReader = new StreamReader(templateHtmlFilePath))
             {
                 HTMLCode = myReader.ReadToEnd();
             }

@@ -23,15 +23,15 @@ namespace TimeKeeperSystem.DataAccess.Helpers
                 string fileName = debugPath + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
                 if (!Directory.Exists(debugPath))
                     Directory.CreateDirectory(debugPath);
-                using (StreamWriter _testData = new StreamWriter(fileName, true))
+                using (StreamWriter logWriter = new StreamWriter(fileName, true))
                 {
-                    _testData.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
-                    _testData.WriteLine(className + ", " + methodName);
-                    _testData.WriteLine(ex.Message);
+                    logWriter.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
+                    logWriter.WriteLine(className + ", " + methodName);
+                    logWriter.WriteLine(ex.Message);
                     // An empty line is written when there is no inner exception, keeping the entry
                     // layout fixed.
-                    _testData.WriteLine(ex.InnerException?.ToString() ?? string.Empty);
-                    _testData.WriteLine(ex.StackTrace + Environment.NewLine + Environment.NewLine);
+                    logWriter.WriteLine(ex.InnerException?.ToString() ?? string.Empty);
+                    logWriter.WriteLine(ex.StackTrace + Environment.NewLine + Environment.NewLine);
                 }
             }
             catch
@@ -50,11 +50,11 @@ namespace TimeKeeperSystem.DataAccess.Helpers
                 string fileName = debugPath + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
                 if (!Directory.Exists(debugPath))
                     Directory.CreateDirectory(debugPath);
-                using (StreamWriter _testData = new StreamWriter(fileName, true))
+                using (StreamWriter logWriter = new StreamWriter(fileName, true))
                 {
-                    _testData.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
-                    _testData.WriteLine(className + ", " + methodName);
-                    _testData.WriteLine(message + Environment.NewLine);
+                    logWriter.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
+                    logWriter.WriteLine(className + ", " + methodName);
+                    logWriter.WriteLine(message + Environment.NewLine);
                 }
             }
             catch
