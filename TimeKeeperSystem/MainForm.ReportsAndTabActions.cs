@@ -109,7 +109,6 @@ namespace TimeKeeperSystem
             string cell2BgColor = "#FFFFFF";
 
             var rowCount = 0;
-            string employeeName = "";
 
             string cellColor = "#D3D3D3";
             foreach (var model in pCollectionOfAbsenceModel)
@@ -401,23 +400,21 @@ namespace TimeKeeperSystem
             if (decHours < 0)
             {
                 isNegative = true;
-                newTspan = TimeSpan.FromHours((decHours * -1));
+                newTspan = TimeSpan.FromHours(decHours * -1);
             }
             else
             {
                 isNegative = false;
                 newTspan = TimeSpan.FromHours(decHours);
             }
-            int minutes = newTspan.Minutes;
-            if (newTspan.Seconds > 30) minutes++;
 
             if (isNegative)
             {
-                return "-" + Convert.ToString(Convert.ToDecimal(newTspan.TotalHours).ToString("N"));
+                return "-" + Convert.ToDecimal(newTspan.TotalHours).ToString("N");
             }
             else
             {
-                return Convert.ToString(Convert.ToDecimal(newTspan.TotalHours).ToString("N"));
+                return Convert.ToDecimal(newTspan.TotalHours).ToString("N");
             }
         }
         /// <summary>
@@ -561,8 +558,8 @@ namespace TimeKeeperSystem
 
             // Both export buttons follow the filtered list, so they are disabled whenever the
             // search matches nothing.
-            btnExportCsvTerminal.Enabled = CollectionOfTerminalModel.Count > 0 ? true : false;
-            btnExportPdfTerminal.Enabled = CollectionOfTerminalModel.Count > 0 ? true : false;
+            btnExportCsvTerminal.Enabled = CollectionOfTerminalModel.Count > 0;
+            btnExportPdfTerminal.Enabled = CollectionOfTerminalModel.Count > 0;
         }
 
         /// <summary>
@@ -731,8 +728,8 @@ namespace TimeKeeperSystem
                 .ToList().ToObservableCollection();
             dgvEmployee.DataSource = CollectionOfEmployeeModel;
 
-            btnExportCsvEmployee.Enabled = CollectionOfEmployeeModel.Count > 0 ? true : false;
-            btnExportPdfEmployee.Enabled = CollectionOfEmployeeModel.Count > 0 ? true : false;
+            btnExportCsvEmployee.Enabled = CollectionOfEmployeeModel.Count > 0;
+            btnExportPdfEmployee.Enabled = CollectionOfEmployeeModel.Count > 0;
         }
 
         /// <summary>

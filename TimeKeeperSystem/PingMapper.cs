@@ -87,7 +87,6 @@ namespace TimeKeeperSystem
                 byte[] buffer = ascii.GetBytes(data);
 
                 int count = 1;
-                SpinWait SW = new SpinWait();
                 foreach (Ping ping in pingers)
                 {
                     lock (@lock)
@@ -105,7 +104,7 @@ namespace TimeKeeperSystem
                         // can take about 255 × 500 ms ≈ 128 seconds when nothing answers.
                         ping.Send(IPTry, PingMapper.timeOut, buffer, options);
                     }
-                    catch (Exception exp)
+                    catch (Exception)
                     {
 
                     }

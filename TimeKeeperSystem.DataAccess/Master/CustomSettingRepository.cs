@@ -48,7 +48,7 @@ namespace TimeKeeperSystem.DataAccess.Master
                                     TimeOutForRegularPolling = int.Parse(reader["TimeOutForRegularPolling"].ToString()),
                                     CanSendDataToPrimeTime = int.Parse(reader["CanSendDataToPrimeTime"].ToString()),
                                     PrimetimeUserName = Convert.ToString(reader["PrimetimeUserName"]),
-                                    PrimetimePassword = Convert.ToString(reader["PrimetimePassword"].ToString()),
+                                    PrimetimePassword = reader["PrimetimePassword"].ToString(),
                                     CompanyID = DBNull.Value.Equals(reader["CompanyID"]) ? 0 : Convert.ToInt32(reader["CompanyID"])
                                 };
                                 model = emp;

@@ -110,8 +110,8 @@ namespace TimeKeeperSystem.DataAccess.Transaction
                     {
                         // The bounds are sent as "yyyy-MM-dd" text so they compare with the stored
                         // dates in the same format that the insert and update methods write.
-                        cmd.Parameters.AddWithValue("@StartDate", Convert.ToDateTime(startDate).ToString("yyyy-MM-dd"));
-                        cmd.Parameters.AddWithValue("@EndDate", Convert.ToDateTime(endDate).ToString("yyyy-MM-dd"));
+                        cmd.Parameters.AddWithValue("@StartDate", startDate.ToString("yyyy-MM-dd"));
+                        cmd.Parameters.AddWithValue("@EndDate", endDate.ToString("yyyy-MM-dd"));
 
                         using (SQLiteDataReader dr = cmd.ExecuteReader())
                         {
